@@ -1,5 +1,4 @@
 using System.Drawing;
-using XFrame.Win.Theme;
 
 namespace XFrame.Win.Controls
 {

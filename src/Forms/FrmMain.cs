@@ -38,6 +38,9 @@ namespace XFrame.Win.Forms
 
             //设置应用实例
             App.SetCurrent(app);
+
+            //初始化任务栏图标
+            app.InitializeNotifyIcon();
         }
 
         /// <summary>
@@ -386,7 +389,8 @@ namespace XFrame.Win.Forms
 
             foreach (ToolItem g in tbMenu.ToolBarGroups)
             {
-                TreeView tv = g.Controls[0] as TreeView;
+                // The "用户没有权限" group has no tree.
+                TreeView tv = g.Controls.Count > 0 ? g.Controls[0] as TreeView : null;
                 if (_v.IsNotNull(tv))
                 {
                     SetMenuSelected(tv.Nodes, form);
@@ -395,8 +399,8 @@ namespace XFrame.Win.Forms
         }
 
         /// <summary>
-        /// Looks only at the given level and does not descend into child nodes. A node matches on
-        /// both class full name and title, and the return value is not used.
+        /// Descends into child nodes. A node matches on both class full name and title; returns
+        /// whether a node at this level or below matched.
         /// </summary>
         private bool SetMenuSelected(TreeNodeCollection nodes, Form form)
         {
@@ -409,6 +413,10 @@ namespace XFrame.Win.Forms
                 if (_v.IsNotNull(form) && _v.IsNotNull(userMenu) && userMenu.Class.Equals(form.GetType().FullName) && userMenu.Name.Equals(form.Text))
                 {
                     node.BackColor = System.Drawing.Color.FromArgb(255, 228, 186);
+                    flag = true;
+                }
+                if (SetMenuSelected(node.Nodes, form))
+                {
                     flag = true;
                 }
             }
@@ -548,7 +556,7 @@ namespace XFrame.Win.Forms
             switch (tsi.Name)
             {
                 case "tsmiSettingFile":
-                    OpenFolder("config");
+                    OpenFolder("Config");
                     break;
                 case "tsmiLogFile":
                     OpenFolder("logs");

@@ -113,11 +113,11 @@ namespace XFrame.Win.IO4UI
         }
 
         /// <summary>
-        /// Sets Enabled to the value of locked as passed.
+        /// A locked control is disabled.
         /// </summary>
         public void Lock(System.Windows.Forms.CheckedListBox control, bool locked)
         {
-            control.Enabled = locked;
+            control.Enabled = !locked;
         }
         #endregion
 

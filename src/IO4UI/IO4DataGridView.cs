@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.Windows.Forms;
-using XFrame.CP;
 using XFrame.Util;
 namespace XFrame.Win.IO4UI
 {

@@ -43,8 +43,7 @@ namespace XFrame.Win.IO4UI
 
         public void Lock(System.Windows.Forms.Label control, bool locked)
         {
-            // Enabled is set to the value of locked as passed.
-            control.Enabled = locked;
+            control.Enabled = !locked;
         }
         #endregion
     }

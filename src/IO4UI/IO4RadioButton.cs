@@ -32,7 +32,7 @@ namespace XFrame.Win.IO4UI {
         }
 
         public void Lock(RadioButton control, bool locked) {
-            control.Enabled = locked;
+            control.Enabled = !locked;
         }
     }
 }

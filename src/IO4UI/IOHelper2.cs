@@ -46,13 +46,13 @@ namespace XFrame.Win.IO4UI
             {
                 return m_io_6.GetValue((System.Windows.Forms.TextBox)control);
             }
-            else if (control is System.Windows.Forms.ListBox) //列表框
-            {
-                return m_io_7.GetValue((System.Windows.Forms.ListBox)control);
-            }
             else if (control is System.Windows.Forms.CheckedListBox) //多选列表框
             {
                 return m_io_8.GetValue((System.Windows.Forms.CheckedListBox)control);
+            }
+            else if (control is System.Windows.Forms.ListBox) //列表框
+            {
+                return m_io_7.GetValue((System.Windows.Forms.ListBox)control);
             }
             else if (control is System.Windows.Forms.RadioButton) //单选按钮
             {
@@ -99,13 +99,13 @@ namespace XFrame.Win.IO4UI
             {
                 m_io_6.SetValue((System.Windows.Forms.TextBox)control, value);
             }
-            else if (control is System.Windows.Forms.ListBox) //列表框
-            {
-                m_io_7.SetValue((System.Windows.Forms.ListBox)control, value);
-            }
             else if (control is System.Windows.Forms.CheckedListBox) //多选列表框
             {
                 m_io_8.SetValue((System.Windows.Forms.CheckedListBox)control, value);
+            }
+            else if (control is System.Windows.Forms.ListBox) //列表框
+            {
+                m_io_7.SetValue((System.Windows.Forms.ListBox)control, value);
             }
             else if (control is System.Windows.Forms.RadioButton) //单选按钮
             {
@@ -151,13 +151,13 @@ namespace XFrame.Win.IO4UI
             {
                 m_io_6.ClearValue((System.Windows.Forms.TextBox)control);
             }
-            else if (control is System.Windows.Forms.ListBox) //列表框
-            {
-                m_io_7.ClearValue((System.Windows.Forms.ListBox)control);
-            }
             else if (control is System.Windows.Forms.CheckedListBox) //多选列表框
             {
                 m_io_8.ClearValue((System.Windows.Forms.CheckedListBox)control);
+            }
+            else if (control is System.Windows.Forms.ListBox) //列表框
+            {
+                m_io_7.ClearValue((System.Windows.Forms.ListBox)control);
             }
             else if (control is System.Windows.Forms.RadioButton) //单选按钮
             {
@@ -203,13 +203,13 @@ namespace XFrame.Win.IO4UI
             {
                 m_io_6.Lock((System.Windows.Forms.TextBox)control, locked);
             }
-            else if (control is System.Windows.Forms.ListBox) //列表框
-            {
-                m_io_7.Lock((System.Windows.Forms.ListBox)control, locked);
-            }
             else if (control is System.Windows.Forms.CheckedListBox) //多选列表框
             {
                 m_io_8.Lock((System.Windows.Forms.CheckedListBox)control, locked);
+            }
+            else if (control is System.Windows.Forms.ListBox) //列表框
+            {
+                m_io_7.Lock((System.Windows.Forms.ListBox)control, locked);
             }
             else if (control is System.Windows.Forms.RadioButton) //单选按钮
             {

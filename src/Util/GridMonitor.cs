@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using XFrame.Data;
 using XFrame.Util;
-using XFrame.CP;
 namespace XFrame.Win.Util
 {
     /// <summary>

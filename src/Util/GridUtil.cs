@@ -32,8 +32,7 @@ namespace XFrame.Win.Util
 
 
         /// <summary>
-        /// This is a shared setting for the shade of read-only columns. Init uses its own fixed
-        /// value.
+        /// This is a shared setting for the shade of read-only columns that Init applies.
         /// </summary>
         private static Color m_backColor4ReadOnly = Color.FromArgb(224, 224, 224);
         /// <summary>
@@ -81,7 +80,7 @@ namespace XFrame.Win.Util
                 // back color set before Init is kept.
                 if(grid.ReadOnly || item.ReadOnly)
                     if (item.DefaultCellStyle.BackColor.IsEmpty)//默认背景色
-                        item.DefaultCellStyle.BackColor = Color.FromArgb(224, 224, 224);
+                        item.DefaultCellStyle.BackColor = BackColor4ReadOnly;
             }
 
             // All grid behaviour for numbering, paging and sorting is set up by the GridMonitor.

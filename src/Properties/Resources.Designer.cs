@@ -1,0 +1,48 @@
+namespace XFrame.Win.Properties
+{
+    /// <summary>
+    /// 强类型资源类，读取 Properties/Resources.resx
+    /// </summary>
+    internal class Resources
+    {
+        private static global::System.Resources.ResourceManager resourceMan;
+
+        private static global::System.Globalization.CultureInfo resourceCulture;
+
+        internal Resources()
+        {
+        }
+
+        /// <summary>
+        /// 返回此类使用的缓存的 ResourceManager 实例。
+        /// </summary>
+        internal static global::System.Resources.ResourceManager ResourceManager
+        {
+            get
+            {
+                if (object.ReferenceEquals(resourceMan, null))
+                {
+                    resourceMan = new global::System.Resources.ResourceManager("XFrame.Win.Properties.Resources", typeof(Resources).Assembly);
+                }
+                return resourceMan;
+            }
+        }
+
+        /// <summary>
+        /// 重写当前线程的 CurrentUICulture 属性。
+        /// </summary>
+        internal static global::System.Globalization.CultureInfo Culture
+        {
+            get { return resourceCulture; }
+            set { resourceCulture = value; }
+        }
+
+        /// <summary>
+        /// 查找类似 程序已经在运行中！ 的本地化字符串。
+        /// </summary>
+        internal static string IS_EXECUTE_TIP
+        {
+            get { return ResourceManager.GetString("IS_EXECUTE_TIP", resourceCulture); }
+        }
+    }
+}
