@@ -7,12 +7,6 @@ namespace XFrame.Win.Properties
     {
         private static global::System.Resources.ResourceManager resourceMan;
 
-        private static global::System.Globalization.CultureInfo resourceCulture;
-
-        internal Resources()
-        {
-        }
-
         /// <summary>
         /// 返回此类使用的缓存的 ResourceManager 实例。
         /// </summary>
@@ -29,20 +23,11 @@ namespace XFrame.Win.Properties
         }
 
         /// <summary>
-        /// 重写当前线程的 CurrentUICulture 属性。
-        /// </summary>
-        internal static global::System.Globalization.CultureInfo Culture
-        {
-            get { return resourceCulture; }
-            set { resourceCulture = value; }
-        }
-
-        /// <summary>
         /// 查找类似 程序已经在运行中！ 的本地化字符串。
         /// </summary>
         internal static string IS_EXECUTE_TIP
         {
-            get { return ResourceManager.GetString("IS_EXECUTE_TIP", resourceCulture); }
+            get { return ResourceManager.GetString("IS_EXECUTE_TIP"); }
         }
     }
 }
