@@ -43,7 +43,7 @@ namespace XFrame.Win.Tests
             Assert.False(AppUtil.Execute("no-such-program-xframe"));
             Assert.Equal(errors + 1, TestUtil.ReadLog().Split('\n').Count(l => l.Contains(" ERROR ")));
 
-            Assert.True(AppUtil.Execute("true", "", true));
+            Assert.True(AppUtil.Execute("notepad.exe", TestUtil.AppFolder + "Config/Menu.config", true));
             Assert.True(AppUtil.OpenFolder(TestUtil.AppFolder));
             Assert.True(AppUtil.Browse("http://localhost/"));
         }
