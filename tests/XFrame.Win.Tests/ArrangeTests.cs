@@ -38,11 +38,11 @@ namespace XFrame.Win.Tests
             ManualResetEvent done = new ManualResetEvent(false);
             job.Arranged += (s, e) =>
             {
+                messages.AddRange(e.Messages.Select(m => m.Text));
                 if (e.Messages.Count == 0)
                 {
                     done.Set();
                 }
-                messages.AddRange(e.Messages.Select(m => m.Text));
             };
             job.Start();
             Assert.True(done.WaitOne(10000));
