@@ -22,7 +22,7 @@ namespace XFrame.Win
         }
 
         /// <summary>
-        /// 可自动new
+        /// 可自动new，未设置当前应用时保存为当前应用
         /// </summary>
         /// <typeparam name="T"></typeparam>
         /// <returns></returns>
@@ -32,6 +32,10 @@ namespace XFrame.Win
             if (app == null)
             {
                 app = Activator.CreateInstance<T>();
+                if (_app == null)
+                {
+                    _app = app;
+                }
             }
             return app;
         }

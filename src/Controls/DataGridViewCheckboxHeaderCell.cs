@@ -110,8 +110,7 @@ namespace XFrame.Win.Controls
             if (p.X >= this.checkBoxLocation.X && p.X <= this.checkBoxLocation.X + this.checkBoxSize.Width &&
                 p.Y >= this.checkBoxLocation.Y && p.Y <= this.checkBoxLocation.Y + this.checkBoxSize.Height && !this.DataGridView.ReadOnly)
             {
-                // The state toggles even when nobody is subscribed, but the cell is repainted only
-                // when a handler exists.
+                // The state toggles and the cell is repainted even when nobody is subscribed.
                 this._checked = !this._checked;
                 DataGridViewCheckboxHeaderEventArgs ex;
                 ex = new DataGridViewCheckboxHeaderEventArgs();
@@ -121,8 +120,8 @@ namespace XFrame.Win.Controls
                 if (OnCheckBoxClicked != null)
                 {
                     OnCheckBoxClicked(this, ex);
-                    this.DataGridView.InvalidateCell(this);
                 }
+                this.DataGridView.InvalidateCell(this);
             }
             base.OnMouseClick(e);
         }

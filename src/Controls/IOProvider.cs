@@ -213,13 +213,12 @@ namespace XFrame.Win.Controls {
                         for (int i = 0; i < arr.Length; i++) {
                             string key = arr[i].Trim();
                             if (XFrame.Util._v.IsNotEmpty(key) && i < objs.Count && XFrame.Util._v.IsNotNull(objs[i])) {
-                                if (values.ContainsKey(key)) {
-                                    values.Remove(key);
-                                }
-                                if (!values.ContainsKey(property.Name)) {
+                                // As for other controls, a key already present keeps its first
+                                // value and flags this control.
+                                if (!values.ContainsKey(key)) {
                                     values.Add(key, objs[i]);
                                 }
-                                else {
+                                else if (XFrame.Util._v.IsNotNull(ErrorProvider)) {
                                     ErrorProvider.SetError(control, "有相同的属性名称存在");
                                 }
                             }
@@ -229,9 +228,9 @@ namespace XFrame.Win.Controls {
                         if (!values.ContainsKey(property.Name)) {
                             values.Add(property.Name, value);
                         }
-                        else {
+                        else if (XFrame.Util._v.IsNotNull(ErrorProvider)) {
                             // For other controls, a repeated name keeps the first value and flags
-                            // this control on the ErrorProvider.
+                            // this control on the ErrorProvider, when the container holds one.
                             ErrorProvider.SetError(control, "有相同的属性名称存在");
                         }
                     }

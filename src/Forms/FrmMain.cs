@@ -31,13 +31,15 @@ namespace XFrame.Win.Forms
         /// </summary>
         /// <param name="app">应用实例</param>
         public FrmMain(App app)
-            : this()
         {
             //关联应用
             app.MainForm = this;
 
-            //设置应用实例
+            //设置应用实例，InitializeForm 读取它的背景色
             App.SetCurrent(app);
+
+            InitializeComponent();
+            InitializeForm();
 
             //初始化任务栏图标
             app.InitializeNotifyIcon();

@@ -33,7 +33,10 @@ namespace XFrame.Win.Forms
                     box.picIcon.Image = SystemIcons.Question.ToBitmap();
                     break;
             }
-            return box.ShowDialog();
+            using (box)
+            {
+                return box.ShowDialog();
+            }
         }
 
         private void XMessageBox_Load(object sender, EventArgs e)

@@ -171,6 +171,10 @@ namespace XFrame.Win.Util
         public static bool HasProcess(string name)
         {
             Process[] proc = FindProcesses(name);
+            foreach (Process p in proc)
+            {
+                p.Dispose();
+            }
             return proc.Length > 0;
         }
 
@@ -184,7 +188,6 @@ namespace XFrame.Win.Util
         {
             bool createdNew;
             Mutex mu = new Mutex(true, name, out createdNew);
-            SetSession("mutex" + name, mu);
             if (!createdNew)
             {
                 if (alert)
@@ -194,6 +197,8 @@ namespace XFrame.Win.Util
                 }
                 return true;
             }
+            // Only a mutex this call created is owned, so only that one is kept for ClearExecuteMark.
+            SetSession("mutex" + name, mu);
             return false;
         }
 
@@ -243,13 +248,15 @@ namespace XFrame.Win.Util
         {
             try
             {
-                Process pro = new Process();
-                pro.StartInfo.FileName = cmd;
-                pro.StartInfo.Arguments = args;
-                pro.Start();
-                if (wait)
+                using (Process pro = new Process())
                 {
-                    pro.WaitForExit();
+                    pro.StartInfo.FileName = cmd;
+                    pro.StartInfo.Arguments = args;
+                    pro.Start();
+                    if (wait)
+                    {
+                        pro.WaitForExit();
+                    }
                 }
             }
             catch (Exception ex)

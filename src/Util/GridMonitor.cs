@@ -72,10 +72,13 @@ namespace XFrame.Win.Util
             get { return m_allowSort; }
             set { m_allowSort = value; }
         }
+        /// <summary>
+        /// Reading it first saves the ticks of the page shown.
+        /// </summary>
         public List<string> SelectItems
         {
             set { m_selectItems = value; }
-            get { return m_selectItems; }
+            get { CollectSelectedItems(); return m_selectItems; }
         }
 
         private GridMonitor() { }

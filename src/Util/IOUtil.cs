@@ -120,10 +120,10 @@ namespace XFrame.Win.Util
                                 break;
                             }
                         }
-                        if (RET)
-                        {
-                            break;
-                        }
+                    }
+                    if (RET)
+                    {
+                        break;
                     }
                 }
             }

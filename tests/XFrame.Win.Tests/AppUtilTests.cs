@@ -22,6 +22,26 @@ namespace XFrame.Win.Tests
             Assert.False(AppUtil.IsExecuted(cleared, false));
             Assert.True(AppUtil.ClearExecuteMark(cleared));
             Assert.False(AppUtil.IsExecuted(cleared, false));
+
+            // Another holder: the mark found, not owned, is not released.
+            bool found = false;
+            Exception error = null;
+            Thread other = new Thread(() =>
+            {
+                try
+                {
+                    found = AppUtil.IsExecuted(cleared, false);
+                    AppUtil.ClearExecuteMark(cleared);
+                }
+                catch (Exception ex)
+                {
+                    error = ex;
+                }
+            });
+            other.Start();
+            other.Join();
+            Assert.True(found);
+            Assert.Null(error);
         }
 
         [Fact]

@@ -162,6 +162,9 @@ namespace XFrame.Win.Tests
             Pager<ToolStripButton>("btnPrevPage").PerformClick();
             Assert.Equal(new[] { true, false, true }, Ticks);
             Assert.Equal(new[] { "1", "3", "4" }, Monitor.SelectItems.OrderBy(s => s).ToArray());
+            m_grid.Rows[0].Cells["Tick"].Value = false;
+            m_grid.Rows[1].Cells["Tick"].Value = true;
+            Assert.Equal(new[] { "2", "3", "4" }, Monitor.SelectItems.OrderBy(s => s).ToArray());
 
             GridUtil.SetHeaderCheckBoxState(m_grid, true);
             Assert.True(header.Checked);

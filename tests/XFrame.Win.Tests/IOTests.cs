@@ -109,6 +109,18 @@ namespace XFrame.Win.Tests
                 Assert.Equal("", form.EP.GetError(first));
                 Assert.Equal("有相同的属性名称存在", form.EP.GetError(second));
             }
+
+            // A provider with no container has no ErrorProvider to flag on.
+            IOProvider bare = new IOProvider();
+            Panel panel = new Panel();
+            foreach (string text in new[] { "1", "2" })
+            {
+                TextBox box = new TextBox();
+                box.Text = text;
+                panel.Controls.Add(box);
+                bare.GetIOProperty(box).Name = "Dup";
+            }
+            Assert.Equal("1", bare.GetValues(panel)["Dup"]);
         }
 
         [Fact]
@@ -243,13 +255,14 @@ namespace XFrame.Win.Tests
                 TableLayoutPanel table = new TableLayoutPanel();
                 table.Location = new Point(5, 7);
                 table.ColumnCount = 1;
-                table.RowCount = 3;
+                table.RowCount = 4;
                 TextBox disabled = new TextBox();
                 disabled.Enabled = false;
                 TextBox enabled = new TextBox();
                 table.Controls.Add(new Label(), 0, 0);
                 table.Controls.Add(disabled, 0, 1);
                 table.Controls.Add(enabled, 0, 2);
+                table.Controls.Add(new TextBox(), 0, 3);
                 panel.Controls.Add(table);
                 form.Controls.Add(panel);
                 form.Show();

@@ -260,6 +260,7 @@ namespace XFrame.Win.Tests
             using (FrmMain trayMain = new FrmMain(app))
             {
                 Assert.NotNull(app.Tray);
+                Assert.Equal(app.FromBackColor, trayMain.BackColor);
                 trayMain.Show();
                 TestUtil.Answer(DialogResult.Yes);
                 trayMain.Close();

@@ -1,15 +1,21 @@
+using System.Drawing;
 using System.Windows.Forms;
 using XFrame.Win.Controls;
 using XFrame.Win.Forms;
 
 namespace XFrame.Win.Tests
 {
-    /// <summary>An app whose login form, login state and tray icon a test sets.</summary>
+    /// <summary>An app with its own back colour, whose login form, login state and tray icon a test sets.</summary>
     public class TestApp : App
     {
         public Form Login;
         public bool Logined;
         public bool WithTrayIcon;
+
+        public override Color FromBackColor
+        {
+            get { return Color.Honeydew; }
+        }
 
         public override Form LoginForm
         {
