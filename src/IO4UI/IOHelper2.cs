@@ -5,70 +5,70 @@ namespace XFrame.Win.IO4UI
     /// </summary>
     internal class IOHelper2 : IInputOutput
     {
-        private IO4NumericPeriod m_io_1 = new IO4NumericPeriod();
-        private IO4DatePeriod m_io_2 = new IO4DatePeriod();
-        private IO4DataGridView m_io_3 = new IO4DataGridView();
-        private IO4ComboBox m_io_4 = new IO4ComboBox();
-        private IO4Label m_io_5 = new IO4Label();
-        private IO4TextBox m_io_6 = new IO4TextBox();
+        private IO4NumericPeriod m_numericPeriod = new IO4NumericPeriod();
+        private IO4DatePeriod m_datePeriod = new IO4DatePeriod();
+        private IO4DataGridView m_dataGridView = new IO4DataGridView();
+        private IO4ComboBox m_comboBox = new IO4ComboBox();
+        private IO4Label m_label = new IO4Label();
+        private IO4TextBox m_textBox = new IO4TextBox();
 
-        private IO4ListBox m_io_7 = new IO4ListBox();
-        private IO4CheckedListBox m_io_8 = new IO4CheckedListBox();
+        private IO4ListBox m_listBox = new IO4ListBox();
+        private IO4CheckedListBox m_checkedListBox = new IO4CheckedListBox();
 
-        private IO4RadioButton m_io_9 = new IO4RadioButton();
-        private IO4NumericUpDown m_io_10 = new IO4NumericUpDown();
-        private IO4DateTimePicker m_io_11 = new IO4DateTimePicker();
+        private IO4RadioButton m_radioButton = new IO4RadioButton();
+        private IO4NumericUpDown m_numericUpDown = new IO4NumericUpDown();
+        private IO4DateTimePicker m_dateTimePicker = new IO4DateTimePicker();
 
-        private IO4CheckBox m_io_12 = new IO4CheckBox();
+        private IO4CheckBox m_checkBox = new IO4CheckBox();
         public object GetValue(System.Windows.Forms.Control control)
         {
             if (control is XFrame.Win.Controls.NumericPeriod) //数值区间
             {
-                return m_io_1.GetValue((XFrame.Win.Controls.NumericPeriod)control);
+                return m_numericPeriod.GetValue((XFrame.Win.Controls.NumericPeriod)control);
             }
             else if (control is XFrame.Win.Controls.DatePeriod) //日期区间
             {
-                return m_io_2.GetValue((XFrame.Win.Controls.DatePeriod)control);
+                return m_datePeriod.GetValue((XFrame.Win.Controls.DatePeriod)control);
             }
             else if (control is System.Windows.Forms.DataGridView) //数据网格
             {
-                return m_io_3.GetValue((System.Windows.Forms.DataGridView)control);
+                return m_dataGridView.GetValue((System.Windows.Forms.DataGridView)control);
             }
             else if (control is System.Windows.Forms.ComboBox) //组合框
             {
-                return m_io_4.GetValue((System.Windows.Forms.ComboBox)control);
+                return m_comboBox.GetValue((System.Windows.Forms.ComboBox)control);
             }
             else if (control is System.Windows.Forms.Label) //标签
             {
-                return m_io_5.GetValue((System.Windows.Forms.Label)control);
+                return m_label.GetValue((System.Windows.Forms.Label)control);
             }
             else if (control is System.Windows.Forms.TextBox) //文本框
             {
-                return m_io_6.GetValue((System.Windows.Forms.TextBox)control);
+                return m_textBox.GetValue((System.Windows.Forms.TextBox)control);
             }
             else if (control is System.Windows.Forms.CheckedListBox) //多选列表框
             {
-                return m_io_8.GetValue((System.Windows.Forms.CheckedListBox)control);
+                return m_checkedListBox.GetValue((System.Windows.Forms.CheckedListBox)control);
             }
             else if (control is System.Windows.Forms.ListBox) //列表框
             {
-                return m_io_7.GetValue((System.Windows.Forms.ListBox)control);
+                return m_listBox.GetValue((System.Windows.Forms.ListBox)control);
             }
             else if (control is System.Windows.Forms.RadioButton) //单选按钮
             {
-                return m_io_9.GetValue((System.Windows.Forms.RadioButton)control);
+                return m_radioButton.GetValue((System.Windows.Forms.RadioButton)control);
             }
             else if (control is System.Windows.Forms.NumericUpDown) //数值框
             {
-                return m_io_10.GetValue((System.Windows.Forms.NumericUpDown)control);
+                return m_numericUpDown.GetValue((System.Windows.Forms.NumericUpDown)control);
             }
             else if (control is System.Windows.Forms.DateTimePicker) //日期框
             {
-                return m_io_11.GetValue((System.Windows.Forms.DateTimePicker)control);
+                return m_dateTimePicker.GetValue((System.Windows.Forms.DateTimePicker)control);
             }
             else if (control is System.Windows.Forms.CheckBox) //复选按钮
             {
-                return m_io_12.GetValue((System.Windows.Forms.CheckBox)control);
+                return m_checkBox.GetValue((System.Windows.Forms.CheckBox)control);
             }
             return null;
         }
@@ -77,51 +77,51 @@ namespace XFrame.Win.IO4UI
         {
             if (control is XFrame.Win.Controls.NumericPeriod)//数值区间
             {
-                 m_io_1.SetValue((XFrame.Win.Controls.NumericPeriod)control, value);
+                 m_numericPeriod.SetValue((XFrame.Win.Controls.NumericPeriod)control, value);
             }
             else if (control is XFrame.Win.Controls.DatePeriod)//日期区间
             {
-                m_io_2.SetValue((XFrame.Win.Controls.DatePeriod)control, value);
+                m_datePeriod.SetValue((XFrame.Win.Controls.DatePeriod)control, value);
             }
             else if (control is System.Windows.Forms.DataGridView)//数据网格
             {
-                m_io_3.SetValue((System.Windows.Forms.DataGridView)control, value);
+                m_dataGridView.SetValue((System.Windows.Forms.DataGridView)control, value);
             }
             else if (control is System.Windows.Forms.ComboBox)//组合框
             {
-                m_io_4.SetValue((System.Windows.Forms.ComboBox)control, value);
+                m_comboBox.SetValue((System.Windows.Forms.ComboBox)control, value);
             }
             else if (control is System.Windows.Forms.Label) //标签
             {
-                m_io_5.SetValue((System.Windows.Forms.Label)control, value);
+                m_label.SetValue((System.Windows.Forms.Label)control, value);
             }
             else if (control is System.Windows.Forms.TextBox) //文本框
             {
-                m_io_6.SetValue((System.Windows.Forms.TextBox)control, value);
+                m_textBox.SetValue((System.Windows.Forms.TextBox)control, value);
             }
             else if (control is System.Windows.Forms.CheckedListBox) //多选列表框
             {
-                m_io_8.SetValue((System.Windows.Forms.CheckedListBox)control, value);
+                m_checkedListBox.SetValue((System.Windows.Forms.CheckedListBox)control, value);
             }
             else if (control is System.Windows.Forms.ListBox) //列表框
             {
-                m_io_7.SetValue((System.Windows.Forms.ListBox)control, value);
+                m_listBox.SetValue((System.Windows.Forms.ListBox)control, value);
             }
             else if (control is System.Windows.Forms.RadioButton) //单选按钮
             {
-                m_io_9.SetValue((System.Windows.Forms.RadioButton)control, value);
+                m_radioButton.SetValue((System.Windows.Forms.RadioButton)control, value);
             }
             else if (control is System.Windows.Forms.NumericUpDown) //数值框
             {
-                m_io_10.SetValue((System.Windows.Forms.NumericUpDown)control, value);
+                m_numericUpDown.SetValue((System.Windows.Forms.NumericUpDown)control, value);
             }
             else if (control is System.Windows.Forms.DateTimePicker) //日期框
             {
-                m_io_11.SetValue((System.Windows.Forms.DateTimePicker)control, value);
+                m_dateTimePicker.SetValue((System.Windows.Forms.DateTimePicker)control, value);
             }
             else if (control is System.Windows.Forms.CheckBox) //复选按钮
             {
-                m_io_12.SetValue((System.Windows.Forms.CheckBox)control, value);
+                m_checkBox.SetValue((System.Windows.Forms.CheckBox)control, value);
             }
         }
 
@@ -129,51 +129,51 @@ namespace XFrame.Win.IO4UI
         {
             if (control is XFrame.Win.Controls.NumericPeriod)//数值区间
             {
-                 m_io_1.ClearValue((XFrame.Win.Controls.NumericPeriod)control);
+                 m_numericPeriod.ClearValue((XFrame.Win.Controls.NumericPeriod)control);
             }
             else if (control is XFrame.Win.Controls.DatePeriod)//日期区间
             {
-                m_io_2.ClearValue((XFrame.Win.Controls.DatePeriod)control);
+                m_datePeriod.ClearValue((XFrame.Win.Controls.DatePeriod)control);
             }
             else if (control is System.Windows.Forms.DataGridView)//数据网格
             {
-                m_io_3.ClearValue((System.Windows.Forms.DataGridView)control);
+                m_dataGridView.ClearValue((System.Windows.Forms.DataGridView)control);
             }
             else if (control is System.Windows.Forms.ComboBox)//组合框
             {
-                m_io_4.ClearValue((System.Windows.Forms.ComboBox)control);
+                m_comboBox.ClearValue((System.Windows.Forms.ComboBox)control);
             }
             else if (control is System.Windows.Forms.Label) //标签
             {
-                m_io_5.ClearValue((System.Windows.Forms.Label)control);
+                m_label.ClearValue((System.Windows.Forms.Label)control);
             }
             else if (control is System.Windows.Forms.TextBox) //文本框
             {
-                m_io_6.ClearValue((System.Windows.Forms.TextBox)control);
+                m_textBox.ClearValue((System.Windows.Forms.TextBox)control);
             }
             else if (control is System.Windows.Forms.CheckedListBox) //多选列表框
             {
-                m_io_8.ClearValue((System.Windows.Forms.CheckedListBox)control);
+                m_checkedListBox.ClearValue((System.Windows.Forms.CheckedListBox)control);
             }
             else if (control is System.Windows.Forms.ListBox) //列表框
             {
-                m_io_7.ClearValue((System.Windows.Forms.ListBox)control);
+                m_listBox.ClearValue((System.Windows.Forms.ListBox)control);
             }
             else if (control is System.Windows.Forms.RadioButton) //单选按钮
             {
-                m_io_9.ClearValue((System.Windows.Forms.RadioButton)control);
+                m_radioButton.ClearValue((System.Windows.Forms.RadioButton)control);
             }
             else if (control is System.Windows.Forms.NumericUpDown) //数值框
             {
-                m_io_10.ClearValue((System.Windows.Forms.NumericUpDown)control);
+                m_numericUpDown.ClearValue((System.Windows.Forms.NumericUpDown)control);
             }
             else if (control is System.Windows.Forms.DateTimePicker) //日期框
             {
-                m_io_11.ClearValue((System.Windows.Forms.DateTimePicker)control);
+                m_dateTimePicker.ClearValue((System.Windows.Forms.DateTimePicker)control);
             }
             else if (control is System.Windows.Forms.CheckBox) //复选按钮
             {
-                m_io_12.ClearValue((System.Windows.Forms.CheckBox)control);
+                m_checkBox.ClearValue((System.Windows.Forms.CheckBox)control);
             }
         }
 
@@ -181,51 +181,51 @@ namespace XFrame.Win.IO4UI
         {
             if (control is XFrame.Win.Controls.NumericPeriod)//数值区间
             {
-                 m_io_1.Lock((XFrame.Win.Controls.NumericPeriod)control, locked);
+                 m_numericPeriod.Lock((XFrame.Win.Controls.NumericPeriod)control, locked);
             }
             else if (control is XFrame.Win.Controls.DatePeriod)//日期区间
             {
-                m_io_2.Lock((XFrame.Win.Controls.DatePeriod)control, locked);
+                m_datePeriod.Lock((XFrame.Win.Controls.DatePeriod)control, locked);
             }
             else if (control is System.Windows.Forms.DataGridView)//数据网格
             {
-                m_io_3.Lock((System.Windows.Forms.DataGridView)control, locked);
+                m_dataGridView.Lock((System.Windows.Forms.DataGridView)control, locked);
             }
             else if (control is System.Windows.Forms.ComboBox)//组合框
             {
-                m_io_4.Lock((System.Windows.Forms.ComboBox)control, locked);
+                m_comboBox.Lock((System.Windows.Forms.ComboBox)control, locked);
             }
             else if (control is System.Windows.Forms.Label) //标签
             {
-                m_io_5.Lock((System.Windows.Forms.Label)control, locked);
+                m_label.Lock((System.Windows.Forms.Label)control, locked);
             }
             else if (control is System.Windows.Forms.TextBox) //文本框
             {
-                m_io_6.Lock((System.Windows.Forms.TextBox)control, locked);
+                m_textBox.Lock((System.Windows.Forms.TextBox)control, locked);
             }
             else if (control is System.Windows.Forms.CheckedListBox) //多选列表框
             {
-                m_io_8.Lock((System.Windows.Forms.CheckedListBox)control, locked);
+                m_checkedListBox.Lock((System.Windows.Forms.CheckedListBox)control, locked);
             }
             else if (control is System.Windows.Forms.ListBox) //列表框
             {
-                m_io_7.Lock((System.Windows.Forms.ListBox)control, locked);
+                m_listBox.Lock((System.Windows.Forms.ListBox)control, locked);
             }
             else if (control is System.Windows.Forms.RadioButton) //单选按钮
             {
-                m_io_9.Lock((System.Windows.Forms.RadioButton)control, locked);
+                m_radioButton.Lock((System.Windows.Forms.RadioButton)control, locked);
             }
             else if (control is System.Windows.Forms.NumericUpDown) //数值框
             {
-                m_io_10.Lock((System.Windows.Forms.NumericUpDown)control, locked);
+                m_numericUpDown.Lock((System.Windows.Forms.NumericUpDown)control, locked);
             }
             else if (control is System.Windows.Forms.DateTimePicker) //日期框
             {
-                m_io_11.Lock((System.Windows.Forms.DateTimePicker)control, locked);
+                m_dateTimePicker.Lock((System.Windows.Forms.DateTimePicker)control, locked);
             }
             else if (control is System.Windows.Forms.CheckBox) //复选按钮
             {
-                m_io_12.Lock((System.Windows.Forms.CheckBox)control, locked);
+                m_checkBox.Lock((System.Windows.Forms.CheckBox)control, locked);
             }
         }
     }
