@@ -137,7 +137,7 @@ namespace XFrame.Win.Arrange
         {
             if (State == ArrangeState.Stop && IsCallByService)
             {
-                Logger.Info(string.Format("服务终止"));
+                Logger.Info("服务终止");
             }
             State = ArrangeState.Normal;
             if (_v.IsNotNull(Arranged))

@@ -559,10 +559,9 @@ namespace XFrame.Win.Util
             // that cell; the cell is put back afterwards.
             DataGridViewCell c = Grid.CurrentCell;
             Grid.CurrentCell = null;
-            bool 執行 = e.CheckedState;
             foreach (DataGridViewRow dr in Grid.Rows)
             {
-                dr.Cells[e.ColumnIndex].Value = 執行;
+                dr.Cells[e.ColumnIndex].Value = e.CheckedState;
             }
             Grid.CurrentCell = c;
         }

@@ -84,9 +84,8 @@ namespace XFrame.Win.Util
             }
 
             // All grid behaviour for numbering, paging and sorting is set up by the GridMonitor.
-            // The other methods reach it later through FindGridMonitor, not through this local
-            // variable.
-            GridMonitor monitor = new GridMonitor(grid, allowDisplayNo, allowPager, allowSort, columnName, displayData);
+            // The other methods reach it later through FindGridMonitor.
+            new GridMonitor(grid, allowDisplayNo, allowPager, allowSort, columnName, displayData);
         }
 
         /// <summary>
