@@ -75,8 +75,7 @@ namespace XFrame.Win.Controls
                 formattedValue, errorText, cellStyle,
                 advancedBorderStyle, paintParts);
 
-            Point loc;
-            loc = new Point();
+            Point loc = new Point();
 
             Size sz = CheckBoxRenderer.GetGlyphSize(graphics,
                 System.Windows.Forms.VisualStyles.CheckBoxState.UncheckedNormal);
@@ -112,14 +111,13 @@ namespace XFrame.Win.Controls
             {
                 // The state toggles and the cell is repainted even when nobody is subscribed.
                 this._checked = !this._checked;
-                DataGridViewCheckboxHeaderEventArgs ex;
-                ex = new DataGridViewCheckboxHeaderEventArgs();
-                ex.CheckedState = this._checked;
-                ex.ColumnIndex = e.ColumnIndex;
+                DataGridViewCheckboxHeaderEventArgs args = new DataGridViewCheckboxHeaderEventArgs();
+                args.CheckedState = this._checked;
+                args.ColumnIndex = e.ColumnIndex;
 
                 if (OnCheckBoxClicked != null)
                 {
-                    OnCheckBoxClicked(this, ex);
+                    OnCheckBoxClicked(this, args);
                 }
                 this.DataGridView.InvalidateCell(this);
             }

@@ -119,9 +119,9 @@ namespace XFrame.Win.Controls {
                         string[] arr = property.Name.Split(',');
                         List<object> objs = new List<object>();
                         for (int i = 0; i < arr.Length; i++) {
-                            string key2 = arr[i].Trim();
-                            if (XFrame.Util._v.IsNotEmpty(key2) && values.ContainsKey(key2)) {
-                                objs.Add(values[key2]);
+                            string key = arr[i].Trim();
+                            if (XFrame.Util._v.IsNotEmpty(key) && values.ContainsKey(key)) {
+                                objs.Add(values[key]);
                                 hasValue = true;
                             }
                             else {
