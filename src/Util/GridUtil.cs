@@ -100,7 +100,8 @@ namespace XFrame.Win.Util
             , bool allowPager, bool allowSort
             , GridMonitor.DisplayDataDelegate displayData)
         {
-            // This overload binds row numbering to the column named "Id".
+            // This overload keys the rows on the column named "Id", which keeps their ticks across
+            // pages.
             Init(grid, allowDisplayNo, allowPager, allowSort, "Id", displayData);
         }
 
@@ -175,7 +176,7 @@ namespace XFrame.Win.Util
         /// </summary>
         /// <param name="grid"></param>
         /// <param name="pageSize">每页记录数</param>
-        /// <param name="pageCount">记录总数</param>
+        /// <param name="pageCount">总页数</param>
         /// <param name="pageIndex">当前页码</param>
         public static void SetPager(DataGridView grid, int pageSize
             , int pageCount, int pageIndex)
