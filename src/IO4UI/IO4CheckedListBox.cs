@@ -7,8 +7,7 @@ using XFrame.Util;
 namespace XFrame.Win.IO4UI
 {
     /// <summary>
-    /// Pairs a position with a class name and control type; the shown code only stores the three
-    /// values.
+    /// Pairs a position with a class name and control type; it only stores the three values.
     /// </summary>
     public class IOItem
     {
